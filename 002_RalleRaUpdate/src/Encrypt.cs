@@ -1,0 +1,51 @@
+using System;
+using System.IO;
+using System.Runtime.CompilerServices;
+using System.Security.Cryptography;
+using System.Text;
+
+namespace RalleRa.Update
+{
+	public class Encrypt
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static string EncryptDES(string encryptString, string encryptKey)
+		{
+			byte[] bytes = Encoding.UTF8.GetBytes(encryptKey.Substring(0, 8));
+			byte[] bKey = Encrypt.Keys;
+			byte[] bytes2 = Encoding.UTF8.GetBytes(encryptString);
+			DESCryptoServiceProvider descryptoServiceProvider = new DESCryptoServiceProvider();
+			MemoryStream memoryStream = new MemoryStream();
+			CryptoStream cryptoStream = new CryptoStream(memoryStream, descryptoServiceProvider.CreateEncryptor(bytes, bKey), CryptoStreamMode.Write);
+			cryptoStream.Write(bytes2, 0, bytes2.Length);
+			cryptoStream.FlushFinalBlock();
+			return Convert.ToBase64String(memoryStream.ToArray());
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static string DecryptDES(string decryptString, string decryptKey)
+		{
+			byte[] bytes = Encoding.UTF8.GetBytes(decryptKey);
+			byte[] bKey = Encrypt.Keys;
+			byte[] array = Convert.FromBase64String(decryptString);
+			DESCryptoServiceProvider descryptoServiceProvider = new DESCryptoServiceProvider();
+			MemoryStream memoryStream = new MemoryStream();
+			CryptoStream cryptoStream = new CryptoStream(memoryStream, descryptoServiceProvider.CreateDecryptor(bytes, bKey), CryptoStreamMode.Write);
+			cryptoStream.Write(array, 0, array.Length);
+			cryptoStream.FlushFinalBlock();
+			return Encoding.UTF8.GetString(memoryStream.ToArray());
+		}
+
+		private static byte[] Keys = new byte[]
+		{
+			0x01,
+			0x02,
+			0x03,
+			0x04,
+			0x05,
+			0x06,
+			0x07,
+			0x08
+		};
+	}
+}

@@ -1,0 +1,47 @@
+using ResourceRoot;
+using System.IO;
+using System.Runtime.CompilerServices;
+using System.Text;
+
+namespace RalleRa.Update
+{
+	public class FileHelper
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static string GetFileStr(string path)
+		{
+			string result;
+			using (FileStream fileStream = new FileStream(path, FileMode.OpenOrCreate))
+			{
+				byte[] array = new byte[fileStream.Length];
+				fileStream.Read(array, 0, array.Length);
+				string decryptString = Encoding.Default.GetString(array);
+				bool flag = decryptString != "";
+				if (flag)
+				{
+					result = Encrypt.DecryptDES(decryptString, StringLookup.ol99ukmDA(0));
+				}
+				else
+				{
+					result = "";
+				}
+			}
+			return result;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static void SetFileStr(string path, string str)
+		{
+			bool flag = File.Exists(path);
+			if (flag)
+			{
+				File.Delete(path);
+			}
+			using (FileStream fileStream = new FileStream(path, FileMode.OpenOrCreate))
+			{
+				byte[] bytes = Encoding.UTF8.GetBytes(Encrypt.EncryptDES(str, StringLookup.ol99ukmDA(0)));
+				fileStream.Write(bytes, 0, bytes.Length);
+			}
+		}
+	}
+}
