@@ -16,6 +16,13 @@ namespace RalleRa.Update
 	public class FrmProgress : Formium
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
+		public FrmProgress()
+		{
+			this.progressTimer = new System.Timers.Timer();
+			this.InitializeComponent();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void FrmProgress_Load(object sender, EventArgs e)
 		{
 			this.progressTimer.Elapsed += new ElapsedEventHandler(this.Timer_TimesUp);
