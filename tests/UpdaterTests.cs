@@ -2,8 +2,10 @@ using ICSharpCode.SharpZipLib.Zip;
 using RalleRa.Update;
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -12,8 +14,9 @@ namespace RalleRa.Tests
 	public class UpdaterTests
 	{
 		[Fact]
-		public void ClickOnUpdateHidesTheWindowAndShowsTheProgress()
+		public void ClickOnUpdateHidesTheWindowShowsTheProgressAndReportsAFailedDownload()
 		{
+			Form1.version = new VersionResponseViewModel { Path = "http://localhost:1/update.zip" };
 			Form1 form = new Form1();
 			form.Show();
 			Button button = (Button)UpdaterTests.Field(form, "btn_update");
@@ -23,7 +26,10 @@ namespace RalleRa.Tests
 			Assert.False(form.Visible);
 			Assert.True(progress.Visible);
 			Assert.True(((System.Timers.Timer)UpdaterTests.Field(progress, "progressTimer")).Enabled);
-			progress.Close();
+			Form box = UpdaterTests.WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form && f != progress));
+			Assert.NotNull(box);
+			box.Invoke(new MethodInvoker(box.Close));
+			Assert.NotNull(UpdaterTests.WaitFor(() => progress.IsDisposed ? progress : null));
 			form.Dispose();
 		}
 
@@ -36,7 +42,7 @@ namespace RalleRa.Tests
 		}
 
 		[Fact]
-		public void UnZipFileUnpacksFilesAndFoldersAndSkipsEntriesOutsideTheTarget()
+		public void UnZipFileUnpacksFilesAndFoldersSkipsEntriesOutsideTheTargetAndFailsOnAFileItCannotWrite()
 		{
 			string folder = UpdaterTests.NewFolder();
 			string zip = Path.Combine(folder, "update.zip");
@@ -54,6 +60,9 @@ namespace RalleRa.Tests
 			Assert.Equal("a.txt", File.ReadAllText(Path.Combine(target, "a.txt")));
 			Assert.Equal("sub/b.txt", File.ReadAllText(Path.Combine(target, "sub", "b.txt")));
 			Assert.False(File.Exists(Path.Combine(folder, "x.txt")));
+			File.Delete(Path.Combine(target, "a.txt"));
+			Directory.CreateDirectory(Path.Combine(target, "a.txt"));
+			Assert.Throws<UnauthorizedAccessException>(() => ZipHelp.UnZipFile(zip, target));
 		}
 
 		[Fact]
@@ -75,6 +84,18 @@ namespace RalleRa.Tests
 		private static object Field(object owner, string name)
 		{
 			return owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+		}
+
+		private static T WaitFor<T>(Func<T> find) where T : class
+		{
+			T found = null;
+			for (int i = 0; i < 200 && found == null; i++)
+			{
+				Application.DoEvents();
+				Thread.Sleep(50);
+				found = find();
+			}
+			return found;
 		}
 
 		private static string NewFolder()

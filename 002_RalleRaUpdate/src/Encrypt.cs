@@ -25,7 +25,7 @@ namespace RalleRa.Update
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string DecryptDES(string decryptString, string decryptKey)
 		{
-			byte[] bytes = Encoding.UTF8.GetBytes(decryptKey);
+			byte[] bytes = Encoding.UTF8.GetBytes(decryptKey.Substring(0, 8));
 			byte[] bKey = Encrypt.Keys;
 			byte[] array = Convert.FromBase64String(decryptString);
 			DESCryptoServiceProvider descryptoServiceProvider = new DESCryptoServiceProvider();

@@ -28,7 +28,11 @@ namespace RalleRa.Update
 			this.progressTimer.Elapsed += new ElapsedEventHandler(this.Timer_TimesUp);
 			this.progressTimer.AutoReset = true;
 			this.progressTimer.Enabled = true;
-			Task.Run(new Action(this.DownloadUpdate));
+			Task.Run(new Action(this.DownloadUpdate)).ContinueWith(delegate(Task task)
+			{
+				MessageBox.Show(task.Exception.InnerException.Message);
+				Application.Exit();
+			}, TaskContinuationOptions.OnlyOnFaulted);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -105,6 +105,7 @@ namespace RalleRa.Update
 						}
 						catch (Exception)
 						{
+							throw;
 						}
 					}
 				}
