@@ -11,13 +11,13 @@ namespace RalleRa.Update
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string EncryptDES(string encryptString, string encryptKey)
 		{
-			byte[] bytes = Encoding.UTF8.GetBytes(encryptKey.Substring(0, 8));
-			byte[] bKey = Encrypt.Keys;
-			byte[] bytes2 = Encoding.UTF8.GetBytes(encryptString);
+			byte[] keyBytes = Encoding.UTF8.GetBytes(encryptKey.Substring(0, 8));
+			byte[] ivBytes = Encrypt.IV;
+			byte[] inputBytes = Encoding.UTF8.GetBytes(encryptString);
 			DESCryptoServiceProvider descryptoServiceProvider = new DESCryptoServiceProvider();
 			MemoryStream memoryStream = new MemoryStream();
-			CryptoStream cryptoStream = new CryptoStream(memoryStream, descryptoServiceProvider.CreateEncryptor(bytes, bKey), CryptoStreamMode.Write);
-			cryptoStream.Write(bytes2, 0, bytes2.Length);
+			CryptoStream cryptoStream = new CryptoStream(memoryStream, descryptoServiceProvider.CreateEncryptor(keyBytes, ivBytes), CryptoStreamMode.Write);
+			cryptoStream.Write(inputBytes, 0, inputBytes.Length);
 			cryptoStream.FlushFinalBlock();
 			return Convert.ToBase64String(memoryStream.ToArray());
 		}
@@ -25,18 +25,18 @@ namespace RalleRa.Update
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string DecryptDES(string decryptString, string decryptKey)
 		{
-			byte[] bytes = Encoding.UTF8.GetBytes(decryptKey.Substring(0, 8));
-			byte[] bKey = Encrypt.Keys;
-			byte[] array = Convert.FromBase64String(decryptString);
+			byte[] keyBytes = Encoding.UTF8.GetBytes(decryptKey.Substring(0, 8));
+			byte[] ivBytes = Encrypt.IV;
+			byte[] inputBytes = Convert.FromBase64String(decryptString);
 			DESCryptoServiceProvider descryptoServiceProvider = new DESCryptoServiceProvider();
 			MemoryStream memoryStream = new MemoryStream();
-			CryptoStream cryptoStream = new CryptoStream(memoryStream, descryptoServiceProvider.CreateDecryptor(bytes, bKey), CryptoStreamMode.Write);
-			cryptoStream.Write(array, 0, array.Length);
+			CryptoStream cryptoStream = new CryptoStream(memoryStream, descryptoServiceProvider.CreateDecryptor(keyBytes, ivBytes), CryptoStreamMode.Write);
+			cryptoStream.Write(inputBytes, 0, inputBytes.Length);
 			cryptoStream.FlushFinalBlock();
 			return Encoding.UTF8.GetString(memoryStream.ToArray());
 		}
 
-		private static byte[] Keys = new byte[]
+		private static byte[] IV = new byte[]
 		{
 			0x01,
 			0x02,

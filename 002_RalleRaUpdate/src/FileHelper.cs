@@ -13,9 +13,9 @@ namespace RalleRa.Update
 			string result;
 			using (FileStream fileStream = new FileStream(path, FileMode.OpenOrCreate))
 			{
-				byte[] array = new byte[fileStream.Length];
-				fileStream.Read(array, 0, array.Length);
-				string decryptString = Encoding.Default.GetString(array);
+				byte[] buffer = new byte[fileStream.Length];
+				fileStream.Read(buffer, 0, buffer.Length);
+				string decryptString = Encoding.Default.GetString(buffer);
 				bool flag = decryptString != "";
 				if (flag)
 				{

@@ -10,31 +10,31 @@ using System.Windows.Forms;
 
 namespace RalleRa.Update
 {
-	public partial class Form1 : System.Windows.Forms.Form
+	public partial class Form1 : Form
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Form1()
 		{
 			this.frmProgress = new FrmProgress();
-			System.Windows.Forms.Control.CheckForIllegalCrossThreadCalls = false;
+			Control.CheckForIllegalCrossThreadCalls = false;
 			this.InitializeComponent();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void Form1_Load(object sender, EventArgs e)
 		{
-			Task.Run(new Action(this.LoadVersionInfo));
+			Task.Run(this.LoadVersionInfo);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void InvokeMethod()
+		private void ShowProgress()
 		{
 			this.Hide();
 			this.frmProgress.Show();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void CloseInvokeMethod()
+		private void CloseProgress()
 		{
 			this.frmProgress.Close();
 		}
@@ -44,7 +44,7 @@ namespace RalleRa.Update
 		{
 			this.btn_update.Enabled = false;
 			this.btn_update.Text = StringLookup.ol99ukmDA(506);
-			base.Invoke(new Form1.InvokeDelegate(this.InvokeMethod));
+			base.Invoke(new Form1.InvokeDelegate(this.ShowProgress));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -154,12 +154,10 @@ namespace RalleRa.Update
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void LoadVersionInfo()
 		{
-			string fileStr = FileHelper.GetFileStr(Application.StartupPath + StringLookup.ol99ukmDA(306));
+			string installedVersion = FileHelper.GetFileStr(Application.StartupPath + StringLookup.ol99ukmDA(306));
 			Form1.version = JsonConvert.DeserializeObject<VersionResponseViewModel>(FileHelper.GetFileStr(Application.StartupPath + StringLookup.ol99ukmDA(804)));
-			Label label = this.la_code1;
-			label.Text = label.Text.Replace(StringLookup.ol99ukmDA(848), Form1.version.Name);
-			Label label2 = this.la_code2;
-			label2.Text = label2.Text.Replace(StringLookup.ol99ukmDA(848), (fileStr == "") ? StringLookup.ol99ukmDA(864) : fileStr);
+			this.la_code1.Text = this.la_code1.Text.Replace(StringLookup.ol99ukmDA(848), Form1.version.Name);
+			this.la_code2.Text = this.la_code2.Text.Replace(StringLookup.ol99ukmDA(848), (installedVersion == "") ? StringLookup.ol99ukmDA(864) : installedVersion);
 			this.txtContext.Text = Form1.version.ReleaseContent;
 			this.frmProgress.versionName = Form1.version.Name;
 		}

@@ -28,7 +28,7 @@ namespace RalleRa.Update
 			this.progressTimer.Elapsed += new ElapsedEventHandler(this.Timer_TimesUp);
 			this.progressTimer.AutoReset = true;
 			this.progressTimer.Enabled = true;
-			Task.Run(new Action(this.DownloadUpdate)).ContinueWith(delegate(Task task)
+			Task.Run(this.DownloadUpdate).ContinueWith(delegate(Task task)
 			{
 				MessageBox.Show(task.Exception.InnerException.Message);
 				Application.Exit();
@@ -38,12 +38,7 @@ namespace RalleRa.Update
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void Timer_TimesUp(object sender, ElapsedEventArgs e)
 		{
-			string js = string.Concat(new object[]
-			{
-				StringLookup.ol99ukmDA(110),
-				this.downpercent,
-				StringLookup.ol99ukmDA(132)
-			});
+			string js = StringLookup.ol99ukmDA(110) + this.downpercent + StringLookup.ol99ukmDA(132);
 			base.ExecuteJavascript(js);
 		}
 
@@ -89,26 +84,24 @@ namespace RalleRa.Update
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void DownloadUpdate()
 		{
-			HttpWebResponse httpWebResponse = (HttpWebResponse)((HttpWebRequest)WebRequest.Create(Form1.version.Path)).GetResponse();
+			HttpWebResponse httpWebResponse = (HttpWebResponse)WebRequest.Create(Form1.version.Path).GetResponse();
 			long length = httpWebResponse.ContentLength;
 			string path = Application.StartupPath.Replace(StringLookup.ol99ukmDA(200), "") + StringLookup.ol99ukmDA(218);
 			File.Delete(path);
-			int num = 1;
 			Stream responseStream = httpWebResponse.GetResponseStream();
-			long num2 = 0L;
+			long downloaded = 0L;
 			using (FileStream fileStream = new FileStream(path, FileMode.CreateNew))
 			{
-				byte[] array = new byte[1024];
-				int num3;
-				while ((num3 = responseStream.Read(array, 0, array.Length)) > 0)
+				byte[] buffer = new byte[1024];
+				int count;
+				while ((count = responseStream.Read(buffer, 0, buffer.Length)) > 0)
 				{
-					num2 += (long)num3;
+					downloaded += count;
 					if (length > 0L)
 					{
-						this.downpercent = num2 * 100L / length;
+						this.downpercent = downloaded * 100L / length;
 					}
-					fileStream.Write(array, 0, num3);
-					num++;
+					fileStream.Write(buffer, 0, count);
 				}
 			}
 			responseStream.Close();

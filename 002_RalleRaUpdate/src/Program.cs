@@ -18,8 +18,8 @@ namespace RalleRa.Update
 			Application.EnableVisualStyles();
 			Application.SetCompatibleTextRenderingDefault(false);
 			Thread.CurrentThread.CurrentUICulture = new CultureInfo(StringLookup.ol99ukmDA(878));
-			bool flag = !Bootstrap.Load(null, null);
-			if (!flag)
+			bool flag = Bootstrap.Load(null, null);
+			if (flag)
 			{
 				Bootstrap.RegisterFolderResources(Application.StartupPath, StringLookup.ol99ukmDA(892));
 				Bootstrap.RegisterAssemblyResources(Assembly.GetExecutingAssembly(), null, StringLookup.ol99ukmDA(928));

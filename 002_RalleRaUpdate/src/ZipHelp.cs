@@ -24,7 +24,7 @@ namespace RalleRa.Update
 					using (ZipOutputStream zipOutputStream = new ZipOutputStream(File.Create(zipFilePath)))
 					{
 						zipOutputStream.SetLevel(9);
-						byte[] array = new byte[4096];
+						byte[] buffer = new byte[4096];
 						foreach (string filePath in files)
 						{
 							ZipEntry zipEntry = new ZipEntry(Path.GetFileName(filePath))
@@ -37,8 +37,8 @@ namespace RalleRa.Update
 								int count;
 								do
 								{
-									count = fileStream.Read(array, 0, array.Length);
-									zipOutputStream.Write(array, 0, count);
+									count = fileStream.Read(buffer, 0, buffer.Length);
+									zipOutputStream.Write(buffer, 0, count);
 								}
 								while (count > 0);
 							}
@@ -68,44 +68,37 @@ namespace RalleRa.Update
 				{
 					for (ZipEntry nextEntry = zipInputStream.GetNextEntry(); nextEntry != null; nextEntry = zipInputStream.GetNextEntry())
 					{
-						try
+						string entryPath = ZipHelp.JudgeFullPath(savePath) + nextEntry.Name;
+						Console.WriteLine(entryPath);
+						if (!ZipHelp.IsWithinFolder(savePath, entryPath))
 						{
-							string text = ZipHelp.JudgeFullPath(savePath) + nextEntry.Name;
-							Console.WriteLine(text);
-							if (!ZipHelp.IsWithinFolder(savePath, text))
+							continue;
+						}
+						string directoryName = Path.GetDirectoryName(entryPath);
+						string fileName = Path.GetFileName(entryPath);
+						bool flag2 = directoryName.Length > 0;
+						if (flag2)
+						{
+							Directory.CreateDirectory(directoryName);
+						}
+						bool flag3 = fileName != string.Empty;
+						if (flag3)
+						{
+							using (FileStream fileStream = File.Create(entryPath))
 							{
-								continue;
-							}
-							string directoryName = Path.GetDirectoryName(text);
-							string fileName = Path.GetFileName(text);
-							bool flag2 = directoryName.Length > 0;
-							if (flag2)
-							{
-								Directory.CreateDirectory(directoryName);
-							}
-							bool flag3 = fileName != string.Empty;
-							if (flag3)
-							{
-								using (FileStream fileStream = File.Create(text))
+								int size = 2048;
+								byte[] data = new byte[size];
+								for (;;)
 								{
-									int num = 2048;
-									byte[] array = new byte[2048];
-									for (;;)
+									size = zipInputStream.Read(data, 0, data.Length);
+									bool flag4 = size <= 0;
+									if (flag4)
 									{
-										num = zipInputStream.Read(array, 0, array.Length);
-										bool flag4 = num <= 0;
-										if (flag4)
-										{
-											break;
-										}
-										fileStream.Write(array, 0, num);
+										break;
 									}
+									fileStream.Write(data, 0, size);
 								}
 							}
-						}
-						catch (Exception)
-						{
-							throw;
 						}
 					}
 				}
@@ -124,25 +117,25 @@ namespace RalleRa.Update
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private static string JudgeFullPath(string _path)
+		private static string JudgeFullPath(string path)
 		{
-			bool flag = !string.IsNullOrEmpty(_path) && _path.Length > 4;
+			bool flag = !string.IsNullOrEmpty(path) && path.Length > 4;
 			string result;
 			if (flag)
 			{
-				bool flag2 = _path.Substring(_path.Length - 1) == StringLookup.ol99ukmDA(1164);
+				bool flag2 = path.Substring(path.Length - 1) == StringLookup.ol99ukmDA(1164);
 				if (flag2)
 				{
-					result = _path;
+					result = path;
 				}
 				else
 				{
-					result = _path + StringLookup.ol99ukmDA(1164);
+					result = path + StringLookup.ol99ukmDA(1164);
 				}
 			}
 			else
 			{
-				result = _path;
+				result = path;
 			}
 			return result;
 		}
